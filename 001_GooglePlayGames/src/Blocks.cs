@@ -167,8 +167,6 @@ public class Blocks : MonoBehaviour {
     {
         for (int i = 0; i < 20; i++)
         {
-            prevPrevPrevBlockPos = prevPrevBlockPos;
-            prevPrevBlockPos = prevBlocksPos;
             testBool = true;
             while (testBool)
             {
@@ -199,6 +197,8 @@ public class Blocks : MonoBehaviour {
                     testBool = false;
                 }
             }
+            prevPrevPrevBlockPos = prevPrevBlockPos;
+            prevPrevBlockPos = prevBlocksPos;
             prevBlocksPos = randomPos;
 
             randomPoss[i] = randomPos;
