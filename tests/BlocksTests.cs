@@ -77,7 +77,6 @@ public class BlocksTests : SceneTest {
 
 	[Fact]
 	public void HittingAnObstacleEndsTheRun() {
-		scene.controlPlayer.loggedIn = true;
 		Play();
 		PassRow();
 		PassRow();

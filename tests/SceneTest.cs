@@ -22,8 +22,7 @@ public abstract class SceneTest : IDisposable {
 	}
 
 	protected void Play() {
-		scene.blocks.startGame();
-		scene.controlPlayer.onMenu = false;
+		Assert.True(scene.Press("Play"));
 	}
 
 	// The lane of a row's gap, the child tagged Space.
