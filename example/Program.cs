@@ -41,10 +41,9 @@ public static class Program {
 	static void Show(Scene scene) {
 		Console.WriteLine("screen: " + string.Join(" ", GUI.drawn));
 		foreach (GameObject row in scene.blocks.blocks) {
-			string gap = "level gap";
-			foreach (Transform part in row.transform)
-				if (part.tag == "Space") gap = "gap lane " + Math.Round(part.position.x);
-			Console.WriteLine("  " + row.name + " at " + row.transform.position.y.ToString("f1") + ", " + gap);
+			Transform gap = Scene.Gap(row);
+			string lane = gap == null ? "level gap" : "gap lane " + Math.Round(gap.position.x);
+			Console.WriteLine("  " + row.name + " at " + row.transform.position.y.ToString("f1") + ", " + lane);
 		}
 		Console.WriteLine("player lane: " + scene.controlPlayer.playerPos);
 		foreach (Phone.Popup popup in Phone.popups)

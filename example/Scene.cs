@@ -181,12 +181,17 @@ public class Scene {
 			float height = row.transform.position.y;
 			if (height > player.transform.position.y || !passed.Add(row) || height == lastHeight) continue;
 			lastHeight = height;
-			Collider2D hit = row.GetComponent<Collider2D>();
-			foreach (Transform part in row.transform)
-				if (part.tag == "Space" && System.Math.Abs(part.position.x - player.transform.position.x) < 0.5f)
-					hit = part.GetComponent<Collider2D>();
-			player.SendMessage("OnTriggerEnter2D", hit);
+			Transform gap = Gap(row);
+			bool inGap = gap != null && System.Math.Abs(gap.position.x - player.transform.position.x) < 0.5f;
+			player.SendMessage("OnTriggerEnter2D", (inGap ? gap.gameObject : row).GetComponent<Collider2D>());
 		}
+	}
+
+	// A row's gap, its child tagged Space; a level gap row has none.
+	public static Transform Gap(GameObject row) {
+		foreach (Transform part in row.transform)
+			if (part.tag == "Space") return part;
+		return null;
 	}
 
 	// A tap on the screen at x, for the next frame.

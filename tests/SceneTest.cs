@@ -25,11 +25,10 @@ public abstract class SceneTest : IDisposable {
 		Assert.True(scene.Press("Play"));
 	}
 
-	// The lane of a row's gap, the child tagged Space.
+	// The lane of a row's gap; NaN for a level gap row.
 	protected static float Lane(GameObject row) {
-		foreach (Transform part in row.transform)
-			if (part.tag == "Space") return (float)Math.Round(part.position.x);
-		return float.NaN;
+		Transform gap = Scene.Gap(row);
+		return gap == null ? float.NaN : (float)Math.Round(gap.position.x);
 	}
 
 	// Puts the player in the gap lane of the lowest row above it, or beside it, and runs frames
