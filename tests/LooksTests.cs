@@ -58,6 +58,12 @@ public class LooksTests : SceneTest {
 		scene.Frames(4 * 60);
 		Assert.Equal(lowest, scene.fpsCounter.min4FPSGUI);
 		Assert.Contains("Min4  " + lowest.ToString("f2"), GUI.drawn);
+		// A paused frame counts as 0 FPS.
+		Play();
+		Assert.True(scene.Press("Pause"));
+		Assert.True(scene.Press("Resume"));
+		scene.Frames(30);
+		Assert.True(float.Parse(scene.fpsCounter.lastFPS) < 60);
 	}
 
 	[Fact]

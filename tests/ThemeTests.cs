@@ -25,6 +25,16 @@ public class ThemeTests : SceneTest {
 	}
 
 	[Fact]
+	public void TheRocketIsGoneAfterItExplodesWithTheSoundOff() {
+		scene.controlPlayer.isPlayerRocket = true;
+		Assert.True(scene.Press("Sound: On"));
+		Play();
+		PassRow(false);
+		Assert.Empty(sounds.played);
+		Assert.False(scene.controlPlayer.playerRocket.activeSelf);
+	}
+
+	[Fact]
 	public void LollipopRowsCarrySpinningLollipopsAndTwoLollipopsMakeOneLevelGap() {
 		scene.controlPlayer.isPlayerAndroid = true;
 		Play();

@@ -79,7 +79,6 @@ public class ColliderTrigger : MonoBehaviour {
 				}
 				else{
 					audio.PlayOneShot(RocketExplosionSound);
-					controlPlayerScript.playerRocket.SetActive(false);
 				}
 			}
 				
@@ -104,6 +103,7 @@ public class ColliderTrigger : MonoBehaviour {
 			PlayerPrefs.Save();
 			
 			if(controlPlayerScript.isPlayerRocket){
+				controlPlayerScript.playerRocket.SetActive(false);
 				fireTrail.SetActive(false);
 				// This records when the explosion started, so Update can stop emission one second
 				// later.

@@ -53,9 +53,9 @@ public class FPSCounter : MonoBehaviour
 		   smallNumberStyle.fontSize = Screen.height/35;
 
 		   timeleft -= Time.deltaTime;
-		   // Dividing timeScale by deltaTime gives this frame's rate; at timeScale 0 it adds zero,
-		   // so a paused game reads as 0 FPS.
-		   accum += Time.timeScale / Time.deltaTime; //Gets rate of frames for each second
+		   // Dividing timeScale by deltaTime gives this frame's rate; a paused frame (timeScale 0,
+		   // so deltaTime 0) adds zero, so a paused game reads as 0 FPS.
+		   accum += Time.deltaTime > 0 ? Time.timeScale / Time.deltaTime : 0; //Gets rate of frames for each second
 		   ++frames;
 
 		   //Gets min
