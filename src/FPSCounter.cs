@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 [Serializable]
 public class FPSCounter : MonoBehaviour
 {
@@ -33,10 +32,10 @@ public class FPSCounter : MonoBehaviour
 		   min4FPS = 1000;
 		   numberStyle.normal.textColor = Color.red;
 		   smallNumberStyle.normal.textColor = Color.red;
-		   if (!((Component) this).guiText)
+		   if (!guiText)
 		   {
-			   MonoBehaviour.print("FramesPerSecond needs a GUIText component!");
-			   ((Behaviour) this).enabled = false;
+			   print("FramesPerSecond needs a GUIText component!");
+			   enabled = false;
 		   } else
 		   {
 			   timeleft = updateInterval;
@@ -59,7 +58,7 @@ public class FPSCounter : MonoBehaviour
 		   ++frames;
 
 		   //Gets min
-		   if (!(accum / frames >= min4FPS))
+		   if (accum / frames < min4FPS)
 		   {
 			   min4FPS = accum / frames;
 		   }
@@ -97,7 +96,7 @@ public class FPSCounter : MonoBehaviour
 	   public virtual void  OnGUI()
 	   {
 		   GUI.Label(new Rect(Screen.width - Screen.width/4, Screen.height - Screen.height/2, Screen.width / 10, Screen.height / 15), lastFPS, numberStyle);
-		   GUI.Label(new Rect(Screen.width -Screen.width/4, Screen.height - Screen.height/2 + Screen.height/17, Screen.width / 10, Screen.height / 15),RuntimeServices.op_Addition("Min4  ", min4FPSGUI.ToString("f2")), smallNumberStyle);
+		   GUI.Label(new Rect(Screen.width -Screen.width/4, Screen.height - Screen.height/2 + Screen.height/17, Screen.width / 10, Screen.height / 15),"Min4  " + min4FPSGUI.ToString("f2"), smallNumberStyle);
 	   }
 	   
 	   public virtual void  Main()
