@@ -39,7 +39,7 @@ public class Blocks : MonoBehaviour {
     private int nextLevelNumber;
     private float randomNo;
     private int randomPos;
-    private bool testBool;
+    private bool redraw;
     private float randomNoNL;
     private GameObject obj;
 
@@ -167,8 +167,8 @@ public class Blocks : MonoBehaviour {
     {
         for (int i = 0; i < 20; i++)
         {
-            testBool = true;
-            while (testBool)
+            redraw = true;
+            while (redraw)
             {
                // With integer arguments the result is 0 to 3, so lanes come out -1 for 0, 0 for 1
                // or 2, and 1 for 3, making the centre lane twice as likely.
@@ -190,11 +190,11 @@ public class Blocks : MonoBehaviour {
                 // one lane is impossible.
                 if (randomPos == prevPrevPrevBlockPos)
                 {
-                    testBool = true;
+                    redraw = true;
                 }
                 else
                 {
-                    testBool = false;
+                    redraw = false;
                 }
             }
             prevPrevPrevBlockPos = prevPrevBlockPos;

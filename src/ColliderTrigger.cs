@@ -17,7 +17,7 @@ public class ColliderTrigger : MonoBehaviour {
 	public AudioClip EndGameSound;
 	public AudioClip RocketExplosionSound;
 	
-	private float timeSinceExplosion;
+	private float explosionTime;
 
 	
 	// Use this for initialization
@@ -35,8 +35,8 @@ public class ColliderTrigger : MonoBehaviour {
 	void Update(){
 		if(controlPlayerScript.isPlayerRocket){
 			// Zero means no explosion has happened yet in this run.
-			if(timeSinceExplosion != 0){
-				if(Time.time - timeSinceExplosion > 1f){ //one second after explosion, turn off particle emission
+			if(explosionTime != 0){
+				if(Time.time - explosionTime > 1f){ //one second after explosion, turn off particle emission
 					pEmitter.emit = false;
 				}
 			}
@@ -107,7 +107,7 @@ public class ColliderTrigger : MonoBehaviour {
 				fireTrail.SetActive(false);
 				// This records when the explosion started, so Update can stop emission one second
 				// later.
-				timeSinceExplosion = Time.time;
+				explosionTime = Time.time;
 				pEmitter.emit = true;
 			}
 			
